@@ -1,0 +1,38 @@
+namespace WinAppInfrastructure
+{
+    /// <summary>
+    /// Engine implementation for the error engine.
+    /// </summary>
+    public class ErrorEngine : Engine
+    {
+        public ErrorEngine(BusNode enmMyNode) : base("Error Engine", enmMyNode)
+        {
+        }
+
+        /// <summary>
+        /// Static, so all ErrorEngine instances share one signal.
+        /// </summary>
+        public static ClockedSignal DebilitatingError
+        {
+            get { return sobjDebilitatingError; }
+        }
+
+        private static ClockedSignal sobjDebilitatingError = new ClockedSignal();
+    }
+
+    internal class ShowErrorJob : Job
+    {
+        public ShowErrorJob(WinAppError objError)
+        {
+            mobjError = objError;
+        }
+
+        protected override void ExecuteJob(Engine objCallingEngine)
+        {
+            // Runs on the error engine's thread, not the thread that raised the error.
+            mobjError.Show();
+        }
+
+        private readonly WinAppError mobjError;
+    }
+}

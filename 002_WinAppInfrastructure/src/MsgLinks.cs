@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+
+namespace WinAppInfrastructure
+{
+	// Msg delegate and links
+
+	public class MsgLinks
+	{
+		private Hashtable shtLinks = new Hashtable();
+
+		internal void LinkHandler(LogicalMessage.MsgEventHandler objHandler, BusNode enmBusNode)
+		{
+			MsgEvent objMsgEvent;
+			lock (shtLinks)
+			{
+				// One event per bus node, created on first use.
+				if (!shtLinks.Contains(enmBusNode)) shtLinks.Add(enmBusNode, new MsgEvent());
+				objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+				objMsgEvent.LinkHandler(objHandler);
+			}
+		}
+
+		internal void UnlinkHandler(LogicalMessage.MsgEventHandler objHandler)
+		{
+			UnlinkHandler(objHandler, BusNode.BN_ANYNODE);
+		}
+
+		internal void UnlinkHandler(LogicalMessage.MsgEventHandler objHandler, BusNode enmBusNode)
+		{
+			MsgEvent objMsgEvent;
+			lock (shtLinks)
+			{
+				// Without a node argument, only the any-node list is searched.
+				if (!shtLinks.Contains(enmBusNode)) return;
+				objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+				objMsgEvent.UnlinkHandler(objHandler);
+				// Empty entries are removed so RaiseEvent does not find stale events.
+				if (!objMsgEvent.HasLinks) shtLinks.Remove(enmBusNode);
+			}
+		}
+
+		public void RaiseEvent(BusNode enmBusNode, LogicalMessage objMsg)
+		{
+			// Handlers run while the table is locked, so a handler that links or unlinks on
+			// another thread blocks until delivery ends.
+			lock (shtLinks)
+			{
+				// Any-node handlers always run first, then the node's own handlers.
+				MsgEvent objMsgEvent = (MsgEvent)shtLinks[BusNode.BN_ANYNODE];
+				if (objMsgEvent != null) objMsgEvent.RaiseEvent(objMsg);
+				// The check keeps a message sent to any node from reaching the any-node handlers
+				// twice.
+				if (enmBusNode != BusNode.BN_ANYNODE)
+				{
+					objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+					if (objMsgEvent != null) objMsgEvent.RaiseEvent(objMsg);
+				}
+			}
+		}
+
+		private class MsgEvent
+		{
+			private LogicalMessage.MsgEventHandler Event;
+			private event LogicalMessage.MsgEventHandler mobjEvent
+			{
+				[MethodImpl(MethodImplOptions.Synchronized)]
+				add { Event += value; }
+
+				[MethodImpl(MethodImplOptions.Synchronized)]
+				remove { Event -= value; }
+			}
+
+			internal void LinkHandler(LogicalMessage.MsgEventHandler objHandler)
+			{
+				lock (this)
+				{
+					// Removing first ensures the handler is attached only once, however often it
+					// is linked.
+					Event -= objHandler;
+					Event += objHandler;
+				}
+			}
+
+			internal void UnlinkHandler(LogicalMessage.MsgEventHandler objHandler)
+			{
+				lock (this)
+				{
+					Event -= objHandler;
+				}
+			}
+
+			internal bool HasLinks { get { return Event != null; } }
+
+			internal void RaiseEvent(LogicalMessage objMsg)
+			{
+				if (Event != null) Event(objMsg);
+			}
+		}
+	}
+}
