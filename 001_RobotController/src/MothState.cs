@@ -134,7 +134,7 @@ namespace RobotController
     /// <summary>
     /// The stopped state, which is entered when the program is not running.
     /// </summary>
-    class MothStateStopped : MothState
+    partial class MothStateStopped : MothState
     {
     }
 

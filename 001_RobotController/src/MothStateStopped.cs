@@ -3,7 +3,7 @@ using WinAppInfrastructure;
 
 namespace RobotController
 {
-  class MothStateStopped : MothState
+  partial class MothStateStopped : MothState
   {
     /// <summary>
     /// The base receives the Stop node, while StartStopButtonNode returns the Start node, so the
