@@ -13,6 +13,10 @@ namespace RobotController
         private System.Windows.Forms.Button btnNoIRV;
         private uctlSimRobot uctlSimRobot;
         private RobotController.Simulation.uctlIRV uctlIRV;
+        private WinAppInfrastructure.uctlSimulateSerialDevice uctlSimulateLFWheel;
+        private WinAppInfrastructure.uctlSimulateSerialDevice uctlSimulateRFWheel;
+        private WinAppInfrastructure.uctlSimulateSerialDevice uctlSimulateLRWheel;
+        private WinAppInfrastructure.uctlSimulateSerialDevice uctlSimulateRRWheel;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -38,6 +42,10 @@ namespace RobotController
             this.btnNoIRV = new System.Windows.Forms.Button();
             this.uctlIRV = new RobotController.Simulation.uctlIRV();
             this.uctlSimRobot = new RobotController.uctlSimRobot();
+            this.uctlSimulateLFWheel = new WinAppInfrastructure.uctlSimulateSerialDevice();
+            this.uctlSimulateRFWheel = new WinAppInfrastructure.uctlSimulateSerialDevice();
+            this.uctlSimulateLRWheel = new WinAppInfrastructure.uctlSimulateSerialDevice();
+            this.uctlSimulateRRWheel = new WinAppInfrastructure.uctlSimulateSerialDevice();
             this.SuspendLayout();
             // 
             // btnNoIRV
@@ -65,6 +73,30 @@ namespace RobotController
             this.uctlSimRobot.Size = new System.Drawing.Size(435, 249);
             this.uctlSimRobot.TabIndex = 16;
             // 
+            // uctlSimulateLFWheel
+            // 
+            this.uctlSimulateLFWheel.Location = new System.Drawing.Point(12, 5);
+            this.uctlSimulateLFWheel.Name = "uctlSimulateLFWheel";
+            this.uctlSimulateLFWheel.TabIndex = 18;
+            // 
+            // uctlSimulateRFWheel
+            // 
+            this.uctlSimulateRFWheel.Location = new System.Drawing.Point(310, 5);
+            this.uctlSimulateRFWheel.Name = "uctlSimulateRFWheel";
+            this.uctlSimulateRFWheel.TabIndex = 19;
+            // 
+            // uctlSimulateLRWheel
+            // 
+            this.uctlSimulateLRWheel.Location = new System.Drawing.Point(12, 90);
+            this.uctlSimulateLRWheel.Name = "uctlSimulateLRWheel";
+            this.uctlSimulateLRWheel.TabIndex = 20;
+            // 
+            // uctlSimulateRRWheel
+            // 
+            this.uctlSimulateRRWheel.Location = new System.Drawing.Point(310, 90);
+            this.uctlSimulateRRWheel.Name = "uctlSimulateRRWheel";
+            this.uctlSimulateRRWheel.TabIndex = 21;
+            // 
             // frmSimulate
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -74,6 +106,10 @@ namespace RobotController
             this.Controls.Add(this.uctlIRV);
             this.Controls.Add(this.uctlSimRobot);
             this.Controls.Add(this.btnNoIRV);
+            this.Controls.Add(this.uctlSimulateLFWheel);
+            this.Controls.Add(this.uctlSimulateRFWheel);
+            this.Controls.Add(this.uctlSimulateLRWheel);
+            this.Controls.Add(this.uctlSimulateRRWheel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "frmSimulate";
             this.Text = "Simulate MOTH";

@@ -32,6 +32,12 @@ namespace RobotController
 
             uctlSimRobot.Prepare(intMaxLeftForRobot);
 
+            // Each wheel's simulated serial device sends its text as that wheel's reply.
+            uctlSimulateLFWheel.Prepare("Left Front Wheel", AppBusNodes.LeftFrontWheelBusNode);
+            uctlSimulateLRWheel.Prepare("Left Rear Wheel", AppBusNodes.LeftRearWheelBusNode);
+            uctlSimulateRFWheel.Prepare("Right Front Wheel", AppBusNodes.RightFrontWheelBusNode);
+            uctlSimulateRRWheel.Prepare("Right Rear Wheel", AppBusNodes.RightRearWheelBusNode);
+
             // No light source is selected at start, so the No Irv button counts as the current
             // one.
             mbtnPrevIrv = btnNoIRV;
