@@ -58,6 +58,8 @@ namespace WinAppInfrastructure
             RegisterMessage(typeof(WidgetTextMsg));
             RegisterMessage(typeof(WidgetVisibleMsg));
             RegisterMessage(typeof(WidgetClickedMsg));
+            RegisterMessage(typeof(InputFromTextboxMsg));
+            RegisterMessage(typeof(GetInputMsg));
 
             // The pool holds 20 nodes, handed out front to back by GetNextBusNode; a node is never
             // returned to the pool.
