@@ -83,7 +83,7 @@ namespace MothControl.Tests
             ClearLog();
             Download(TempFile("* MOTH setup\nPARAM Gain=3\n\nPARAM Trim=-1\n"));
             Until(() => Buttons() == STOPPED, 15000);
-            Assert.All(WheelNodes, n => Assert.Equal(new[] { "PARAM Gain=3\n", "PARAM Trim=-1\n" }, Texts<TextSentMsg>(n)));
+            Until(() => WheelNodes.All(n => Texts<TextSentMsg>(n).SequenceEqual(new[] { "PARAM Gain=3\n", "PARAM Trim=-1\n" })));
             Assert.Contains("Downloading to RR wheel", Texts<LabelProgressMsg>(AppBusNodes.ProgressBarBusNode));
             Assert.Equal("100%", Text(Main, "lblPercent"));
         }
@@ -218,8 +218,8 @@ namespace MothControl.Tests
             frmSimulate frm = Simulation();
             ClickNoIrv();
             ScrollIRSource(30);
-            Until(() => RobotSensors(frm, t => t.Text).All(s => s != "0"));
-            Until(() => Text(Main, "txtIR") != "0");
+            Until(() => RobotSensors(frm, t => t.Text).All(s => s != "" && s != "0"));
+            Until(() => Text(Main, "txtIR") != "" && Text(Main, "txtIR") != "0");
             foreach (string strSensor in RobotSensors(frm, t => t.Text + " " + t.BackColor.Name))
             {
                 int intValue = int.Parse(strSensor.Split(' ')[0]);
