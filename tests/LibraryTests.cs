@@ -40,7 +40,7 @@ namespace MothControl.Tests
 
         class ClickableButton : Button
         {
-            public void Click() { OnClick(EventArgs.Empty); }
+            public void SimulateClick() { OnClick(EventArgs.Empty); }
         }
 
         [Fact]
@@ -53,14 +53,14 @@ namespace MothControl.Tests
             objStartStop.AlternateUseClick.LinkHandler(o => strClicks += "Stop;");
             Assert.Equal("Start", btnButton.Text);
 
-            btnButton.Click();
+            btnButton.SimulateClick();
             Assert.False(btnButton.Enabled);
             objStartStop.SetAlterateChoice(true);
             Assert.Equal("Stop", btnButton.Text);
             Assert.False(objStartStop.ShowingInitialText);
-            btnButton.Click();
+            btnButton.SimulateClick();
             objStartStop.SetInitialChoice(true);
-            btnButton.Click();
+            btnButton.SimulateClick();
             Assert.Equal("Start;Stop;Start;", strClicks);
         }
 
