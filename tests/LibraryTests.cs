@@ -18,7 +18,7 @@ namespace MothControl.Tests
         public void IntegerTextBoxPublishesItsInputAndAnswersGetInput()
         {
             Assert.NotNull(Main);
-            BusNode enmNode = LogicalBus.GetNextBusNode("Integer box");
+            BusNode enmNode = Ui(() => LogicalBus.GetNextBusNode("Integer box"));
             List<TextBoxInputInteger> lstInputs = new List<TextBoxInputInteger>();
             RegisteredMessageHandlers objListener = new RegisteredMessageHandlers(enmNode);
             objListener.RegisterHandler(typeof(InputFromTextboxMsg), m => lstInputs.Add((TextBoxInputInteger)m.Payload));

@@ -85,7 +85,7 @@ namespace MothControl.Tests
         public void AsciiPortJoinsPartialLinesAndSplitsEveryLineEnding()
         {
             Assert.NotNull(Main);
-            BusNode enmNode = LogicalBus.GetNextBusNode("Scripted device");
+            BusNode enmNode = Ui(() => LogicalBus.GetNextBusNode("Scripted device"));
             ScriptedDevice objDevice = new ScriptedDevice(enmNode);
             foreach (string strRead in new[] { "AB", "C\n", "x\r\ny\n\rz\rw", "\r\n\r\nq", "\n" })
                 objDevice.Port.Reads.Enqueue(strRead);
