@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -55,25 +56,34 @@ namespace MothControl.Tests
         [Fact]
         public void SelfTestWithoutReplyReportsNoResponse()
         {
-            string strBoxes = "";
+            List<Form> lstBoxes = new List<Form>();
+            List<string> lstTexts = new List<string>();
             Ui(() =>
             {
                 Timer tmrCloseBoxes = new Timer { Interval = 100 };
                 tmrCloseBoxes.Tick += (s, e) =>
                 {
-                    foreach (Form frmBox in Forms<Form>().Where(f => f.Text == "ComPort Error" && f.Visible && !strBoxes.Contains(f.GetHashCode() + ";")))
+                    // Mono ignores a click on a button that cannot be selected yet, so each box
+                    // is clicked on every tick until it has closed.
+                    foreach (Form frmBox in Forms<Form>().Where(f => f.Text == "ComPort Error" && f.Visible))
                     {
-                        strBoxes += frmBox.GetHashCode() + ";";
-                        frmBox.BeginInvoke(new Action(() => frmBox.Controls.OfType<Button>().First().PerformClick()));
+                        if (!lstBoxes.Contains(frmBox))
+                        {
+                            lstBoxes.Add(frmBox);
+                            lstTexts.Add((string)frmBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmBox));
+                        }
+                        try { frmBox.BeginInvoke(new Action(() => frmBox.Controls.OfType<Button>().FirstOrDefault()?.PerformClick())); }
+                        catch (InvalidOperationException) { } // closed since
                     }
-                    if (strBoxes.Count(c => c == ';') == 4) tmrCloseBoxes.Stop();
+                    if (lstBoxes.Count == 4 && !lstBoxes.Any(f => f.Visible)) tmrCloseBoxes.Stop();
                 };
                 tmrCloseBoxes.Start();
             });
             SelfTest();
             Until(() => Buttons() == UNTESTED, 15000);
             Assert.All(Enumerable.Range(0, 4), i => Assert.Equal("No repsonse", WheelMonitor(i, "txtSelfTestResult")));
-            Until(() => strBoxes.Count(c => c == ';') == 4);
+            Until(() => Ui(() => lstBoxes.Count == 4 && !lstBoxes.Any(f => f.Visible)));
+            Assert.Equal(new[] { "Left Front", "Left Rear", "Right Front", "Right Rear" }.Select(w => "No response from " + w + " Wheel"), lstTexts.OrderBy(t => t));
         }
 
         [Fact]
