@@ -70,7 +70,7 @@ namespace MothControl.Tests
                         if (!lstBoxes.Contains(frmBox))
                         {
                             lstBoxes.Add(frmBox);
-                            lstTexts.Add((string)frmBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmBox));
+                            lstTexts.Add(frmBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmBox) + (frmBox.InvokeRequired ? " shown off the windows' thread" : ""));
                         }
                         try { frmBox.BeginInvoke(new Action(() => frmBox.Controls.OfType<Button>().FirstOrDefault()?.PerformClick())); }
                         catch (InvalidOperationException) { } // closed since

@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace WinAppInfrastructure
 {
     /// <summary>
@@ -29,8 +31,12 @@ namespace WinAppInfrastructure
 
         protected override void ExecuteJob(Engine objCallingEngine)
         {
-            // Runs on the error engine's thread, not the thread that raised the error.
-            mobjError.Show();
+            // Runs on the error engine's thread, not the thread that raised the error. The box is
+            // shown on the thread of the program's windows while this thread waits: under Mono a
+            // modal box disables and re-enables every open form from the thread that shows it.
+            Form frmWindows = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (frmWindows != null && frmWindows.InvokeRequired) frmWindows.Invoke(new MethodInvoker(mobjError.Show));
+            else mobjError.Show();
         }
 
         private readonly WinAppError mobjError;
