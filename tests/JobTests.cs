@@ -72,8 +72,7 @@ namespace MothControl.Tests
                             lstBoxes.Add(frmBox);
                             lstTexts.Add(frmBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmBox) + (frmBox.InvokeRequired ? " shown off the windows' thread" : ""));
                         }
-                        try { frmBox.BeginInvoke(new Action(() => frmBox.Controls.OfType<Button>().FirstOrDefault()?.PerformClick())); }
-                        catch (InvalidOperationException) { } // closed since
+                        frmBox.BeginInvoke(new Action(() => frmBox.Controls.OfType<Button>().FirstOrDefault()?.PerformClick()));
                     }
                     if (lstBoxes.Count == 4 && !lstBoxes.Any(f => f.Visible)) tmrCloseBoxes.Stop();
                 };
