@@ -43,6 +43,7 @@ namespace MothControl.Tests
             Until(() => Buttons() == UNCONFIGURED);
             Assert.All(Enumerable.Range(0, 4), i => Assert.Equal("OK", WheelMonitor(i, "txtSelfTestResult")));
             Assert.Equal("Idle", Text(Main, "lblProgress"));
+            Assert.All(WheelNodes, n => Assert.True(Logged<EnqueueJobMsg>(n).Select(m => m.Payload).OfType<SelfTestWheelJob>().Single().PassedSelfTest));
         }
 
         [Fact]

@@ -40,6 +40,7 @@ namespace RobotController
             {
                 MothStates.EnterUnconfiguredState();
             }
+            objDialog.Dispose();
         }
 
         /// <summary>

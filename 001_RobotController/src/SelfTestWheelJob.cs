@@ -75,6 +75,7 @@ namespace RobotController
                 // Only the exact reply "OK" counts as a pass; any other text, including case
                 // differences, fails.
                 mobjFailed.Value = (mstrResponse.Value != "OK");
+                mbPassedSelfTest.Value = !mobjFailed.Value;
 
                 string strPassed = mobjFailed.Value ? "Not success" : " Success";
 
