@@ -40,11 +40,15 @@ namespace WinAppInfrastructure
                    !mobjTimer.IsExpired &&
                    !WinAppProgramControl.ShuttingDown) mSemaphore.WaitOne(intMinTimeout, false);
 
-            // Shutdown makes the result false even if a notification came.
-            bool bRetVal = mobjNotified.Value && !WinAppProgramControl.ShuttingDown;
-            // Clearing the flag merges all notifications into one, so extra Notify calls never
-            // queue up.
-            mobjNotified.Value = false;
+            bool bRetVal;
+            lock (mobjNotified)
+            {
+                // Shutdown makes the result false even if a notification came.
+                bRetVal = mobjNotified.Value && !WinAppProgramControl.ShuttingDown;
+                // Clearing the flag merges all notifications into one, so extra Notify calls never
+                // queue up; the lock keeps a Notify from landing between the read and the clear.
+                mobjNotified.Value = false;
+            }
             return bRetVal;
         }
 
@@ -62,7 +66,7 @@ namespace WinAppInfrastructure
             // The argument is stored before the flag is raised, so a woken waiter sees the new
             // argument.
             mobjNotificationArg.Object = objArg;
-            mobjNotified.Value = true;
+            lock (mobjNotified) mobjNotified.Value = true;
             mSemaphore.Set();
         }
 
@@ -110,9 +114,9 @@ namespace WinAppInfrastructure
             Object objObject = mobjQueue.Dequeue();
             if (objObject != null) return objObject;
 
-            // The wait result is ignored; the queue is read again, and null means nothing arrived
-            // before the timeout.
-            AwaitNotification(intTimeout);
+            // A notification left from an item that an earlier call took without waiting ends the
+            // first wait at once on an empty queue, so it waits again; null means nothing arrived.
+            if (AwaitNotification(intTimeout) && mobjQueue.IsEmpty) AwaitNotification(intTimeout);
             return mobjQueue.Dequeue();
         }
 
@@ -124,8 +128,9 @@ namespace WinAppInfrastructure
             System.Collections.ArrayList arlObjects = mobjQueue.DequeueAll();
             if (arlObjects.Count > 0) return arlObjects;
 
-            // An empty list after the wait means timeout or shutdown.
-            AwaitNotification(intTimeout);
+            // As in Dequeue, a left-over notification makes it wait again; an empty list after the
+            // wait means timeout or shutdown.
+            if (AwaitNotification(intTimeout) && mobjQueue.IsEmpty) AwaitNotification(intTimeout);
             return mobjQueue.DequeueAll();
         }
 

@@ -32,12 +32,13 @@ namespace WinAppInfrastructure
         public void Show()
         {
             // A hidden topmost form owns the box so the dialog appears above other windows; the
-            // form is never closed or disposed here.
+            // form is disposed once the box is closed.
             Form objForm = new Form();
             objForm.TopMost = true;
             objForm.Visible = false;
             // The box is modal and blocks the calling thread until dismissed.
             MessageBox.Show(objForm, mstrErrorMsg, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            objForm.Dispose();
         }
 
         public override string ToString() { return mstrErrorMsg; }

@@ -275,7 +275,8 @@ namespace WinAppInfrastructure
         {
             string strMessageName = typMessage.Name;
             MsgLinks objLinks;
-            shtMessageLinks.TryGetValue(strMessageName, out objLinks);
+            // Locked, since the clock thread looks links up while other threads register.
+            lock (shtMessageLinks) shtMessageLinks.TryGetValue(strMessageName, out objLinks);
             if (objLinks == null)
             {
                 new SoftwareError("Attempt to link to unknown message type: " + strMessageName).Send();

@@ -35,10 +35,10 @@ namespace WinAppInfrastructure {
                 if (objMsg != null) ProcessMessage(objMsg);
                 else if (!ShouldDie) TakeProcessingOpportunity();
             }
-            // Messages still queued at exit are aborted, not processed. Cleanup runs last, after
-            // the queue stops receiving messages.
-            mobjMsgQueue.Purge();
+            // The queue stops receiving messages first, then those still queued at exit are
+            // aborted, not processed. Cleanup runs last.
             mobjMsgQueue.UnhookFromMessages();
+            mobjMsgQueue.Purge();
             Cleanup();
         }
 
