@@ -108,7 +108,11 @@ namespace MothControl.Tests
             Assert.Empty(Texts<TextSentMsg>(AppBusNodes.LeftFrontWheelBusNode));
             Assert.Empty(Logged<EnqueueJobMsg>(AppBusNodes.LeftRearWheelBusNode));
 
-            Download(null);
+            Click("btnDownloadSetup");
+            Form frmDialog = WaitForForm<Form>(f => f.GetType().FullName.Contains("CommonDialog"));
+            Assert.Equal(Path.GetDirectoryName(typeof(WinAppProgramControl).Assembly.Location), Ui(() =>
+                ((FileDialog)frmDialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmDialog)).InitialDirectory));
+            AnswerFileDialog(null);
             Until(() => Buttons() == UNCONFIGURED);
         }
 

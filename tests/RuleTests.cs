@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using RobotController;
 using WinAppInfrastructure;
 using Xunit;
@@ -79,6 +80,11 @@ namespace MothControl.Tests
             protected override ControlCOMThread COMControl { get { return new ControlAsciiCOM(this); } }
 
             public override WinAppComPort ComPort { get { return Port; } }
+
+            public string CmdResponse(string strCmd)
+            {
+                return ((ControlAsciiCOM)mobjCOMThread).CmdResponse(strCmd, 5000);
+            }
         }
 
         [Fact]
@@ -91,6 +97,14 @@ namespace MothControl.Tests
                 objDevice.Port.Reads.Enqueue(strRead);
             Until(() => Texts<ReceivedTextMsg>(enmNode).Length == 6);
             Assert.Equal(new[] { "ABC", "x", "y", "z", "w", "q" }, Texts<ReceivedTextMsg>(enmNode));
+
+            // A command purges the input first, a pending partial line included.
+            objDevice.Port.Reads.Enqueue("stale");
+            Until(() => objDevice.Port.Reads.IsEmpty);
+            Task<string> tskReply = Task.Run(() => objDevice.CmdResponse("Ask\n"));
+            Until(() => Texts<TextSentMsg>(enmNode).Contains("Ask\n"));
+            objDevice.Port.Reads.Enqueue("OK\n");
+            Assert.Equal("OK", tskReply.Result);
         }
 
         class OutcomeJob : Job
@@ -108,6 +122,14 @@ namespace MothControl.Tests
             {
                 while (mbRunUntilCanceled && Delay(50)) { }
                 mobjFailed.Value = mbFail;
+            }
+        }
+
+        class ThrowingJob : Job
+        {
+            protected override void ExecuteJob(Engine objCallingEngine)
+            {
+                throw new InvalidOperationException();
             }
         }
 
@@ -143,6 +165,9 @@ namespace MothControl.Tests
             OutcomeJob objAborted = new OutcomeJob(false, false);
             Assert.Equal("Aborted;NotSucceeded;Done;", Signals(objAborted, () => new EnqueueJobMsg(BusNode.BN_FILE_SYSTEM, objAborted).Abort()));
             Assert.True(objAborted.WasAborted);
+            ThrowingJob objThrows = new ThrowingJob();
+            Assert.Equal("Failed;NotSucceeded;Done;", Signals(objThrows, () => Assert.Throws<InvalidOperationException>(() => objThrows.Execute(null))));
+            objThrows.WaitForDone();
         }
 
         [Fact]
@@ -197,7 +222,7 @@ namespace MothControl.Tests
         }
 
         [Fact]
-        public void ProgressBarShowsWholePercentAndClampsAtItsMaximum()
+        public void ProgressBarShowsWholePercentClampsToItsRangeAndStopsWhenClosed()
         {
             Assert.NotNull(Main);
             BusNode enmBar = AppBusNodes.ProgressBarBusNode;
@@ -206,6 +231,16 @@ namespace MothControl.Tests
             Until(() => Text(Main, "lblPercent") == "37%");
             ProgressBarManager.UpdateProgressBarProgress(enmBar, 10);
             Until(() => Text(Main, "lblPercent") == "100%");
+            ProgressBarManager.UpdateProgressBarProgress(enmBar, -20);
+            Until(() => Text(Main, "lblPercent") == "0%");
+
+            System.Windows.Forms.Label lblClosed = Ui(() => new System.Windows.Forms.Label());
+            BusNode enmClosed = Ui(() => LogicalBus.GetNextBusNode("Closed bar"));
+            Ui(() => new ProgressBarManager(enmClosed, new System.Windows.Forms.ProgressBar(), lblClosed).ParentFormClosing());
+            ProgressBarManager.SetProgressBarProgress(enmClosed, 4);
+            ProgressBarManager.SetProgressBarProgress(enmBar, 4);
+            Until(() => Text(Main, "lblPercent") == "50%");
+            Assert.Equal("0%", Ui(() => lblClosed.Text));
             ProgressBarManager.SetMaxForProgressBar(enmBar, 0);
             ProgressBarManager.SetProgressBarProgress(enmBar, 1);
             Until(() => Text(Main, "lblPercent") == "100%" && Ui(() => Find<System.Windows.Forms.ProgressBar>(Main, "pbrProgress").Maximum) == 1);

@@ -33,6 +33,7 @@ namespace WinAppInfrastructure{
 		override protected void HandlePurgeInputRequest(object objArg) {
 			base.HandlePurgeInputRequest(objArg);
 			mobjTextLinesReceived.Purge();
+			mstrPartialLine = "";
 		}//HandlePurgeInputRequest
 
 		/// <summary>

@@ -33,6 +33,7 @@ namespace WinAppInfrastructure{
 
 		void IDisposable.Dispose() {
 			mHandlers.RemoveHandlers();
+			RemoveHandlers();
 		}
 
 		#endregion

@@ -132,24 +132,34 @@ namespace WinAppInfrastructure
             // Jobs start aborted (see mobjAborted), so a job that never reaches here reports
             // WasAborted and not Succeeded.
             mobjAborted.Value = false;   // the job is now running, so it is no longer aborted.
-            // Any exception thrown here skips every signal below and leaves WaitForDone callers
-            // blocked.
-            ExecuteJob(objCallingEngine);
-
-            // Signal completion to listeners.  Order is not arbitrary here.  Waiting threads are primed and released 
-            // last in case processing the signals is necessary before the waiters go about their processing.  We'll
-            // start with the specific signals and work our way down to more general signals.
-            JobCanceled.SignalIfTrue(WasCanceled, this);
-            JobFailed.SignalIfTrue(Failed, this);
-            // With the flag cleared above, this only fires if ExecuteJob itself set the job back
-            // to aborted.
-            JobAborted.SignalIfTrue(WasAborted);
-            JobSucceeded.SignalIfTrue(Succeeded, this);
-            JobNotSucceeded.SignalIfTrue(!Succeeded, this);
-            JobDone.Signal(this);
-            // Waiters are released last so that the clocked signals above have all been armed
-            // first.
-            mobjWaitCompletion.Notify();
+            try
+            {
+                ExecuteJob(objCallingEngine);
+            }
+            catch
+            {
+                // A job that throws has failed; the signals below still fire and WaitForDone
+                // callers are released before the exception goes on.
+                mobjFailed.Value = true;
+                throw;
+            }
+            finally
+            {
+                // Signal completion to listeners.  Order is not arbitrary here.  Waiting threads are primed and released 
+                // last in case processing the signals is necessary before the waiters go about their processing.  We'll
+                // start with the specific signals and work our way down to more general signals.
+                JobCanceled.SignalIfTrue(WasCanceled, this);
+                JobFailed.SignalIfTrue(Failed, this);
+                // With the flag cleared above, this only fires if ExecuteJob itself set the job back
+                // to aborted.
+                JobAborted.SignalIfTrue(WasAborted, this);
+                JobSucceeded.SignalIfTrue(Succeeded, this);
+                JobNotSucceeded.SignalIfTrue(!Succeeded, this);
+                JobDone.Signal(this);
+                // Waiters are released last so that the clocked signals above have all been armed
+                // first.
+                mobjWaitCompletion.Notify();
+            }
         }
 
         /// <summary>

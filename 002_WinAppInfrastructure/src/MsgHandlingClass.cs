@@ -8,8 +8,8 @@ namespace WinAppInfrastructure
     {
 
         /// <summary>
-        /// Tracks handlers for RemoveHandlers and Dispose; AddMsgHandler registers straight with
-        /// LogicalBus and does not add to this list.
+        /// Tracks the handlers that AddMsgHandler registers, for RemoveHandlers and Dispose; the
+        /// static AddMsgHandler registers straight with LogicalBus and does not add to this list.
         /// </summary>
         private RegisteredMessageHandlers mobjRegisteredHandlers = new RegisteredMessageHandlers();
 
@@ -18,8 +18,8 @@ namespace WinAppInfrastructure
         // register a handler for a message type sent to or from a bus node
         protected void AddMsgHandler(Type typMessage, LogicalMessage.MsgEventHandler objHandler, BusNode enmBusNode)
         {
-            // Registration goes to the shared LogicalBus, not to this instance.
-            LogicalBus.RegisterMessageHandler(typMessage, objHandler, enmBusNode);
+            // Registered on the shared LogicalBus and tracked here, so RemoveHandlers can remove it.
+            mobjRegisteredHandlers.RegisterHandler(typMessage, objHandler, enmBusNode);
         }
 
         // register a handler for a message type

@@ -103,9 +103,9 @@ namespace WinAppInfrastructure
 
         private void SetProgressValue(int intProgress)
         {
-            // Only the top is clamped; a negative value, such as from a negative augment, throws
-            // from ProgressBar.
-            mobjProgBar.Value = Math.Min(intProgress, mobjProgBar.Maximum);
+            // Clamped to the bar's range; a negative value, such as from a negative augment, would
+            // throw from ProgressBar.
+            mobjProgBar.Value = Math.Max(mobjProgBar.Minimum, Math.Min(intProgress, mobjProgBar.Maximum));
             // Integer percent, for example value 3 of maximum 8 gives 300/8 = 37%.
             int intPercent = (mobjProgBar.Value * 100)/mobjProgBar.Maximum;
             mlblPercent.Text = intPercent.ToString() + '%';

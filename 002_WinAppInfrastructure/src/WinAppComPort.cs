@@ -130,9 +130,12 @@ namespace WinAppInfrastructure {
 
         // Q: In what contexts is this method useful?
         public virtual void PurgeInput() {
-            // Reads and discards up to a buffer's worth of chars. With nothing pending, this waits
-            // for ReadTimeout and then reports a ComPortError.
-            ReadChars(ReadBufferSize);
+            // Discards what the driver holds received, without waiting for more.
+            try {
+                DiscardInBuffer();
+            } catch(Exception e) {
+                new ComPortError("Failed to purge input",e).Send();
+            }
         }
     }
 }

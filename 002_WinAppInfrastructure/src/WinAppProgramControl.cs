@@ -41,9 +41,8 @@ namespace WinAppInfrastructure
         /// <returns>String with path.</returns>
         public static string GetPathToBinFolder()
         {
-            // This works for the .Net framework but not mono
-            // It should work with both as long as we are in debug or release mode.
-            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // CodeBase is a file URI; its local path works for the .Net framework and mono.
+            return System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
 
         private static ProtectedFlag sobjShuttingDown = new ProtectedFlag();
