@@ -55,7 +55,7 @@ namespace MothControl.Tests
 
             btnButton.SimulateClick();
             Assert.False(btnButton.Enabled);
-            objStartStop.SetAlterateChoice(true);
+            objStartStop.SetAlternateChoice(true);
             Assert.Equal("Stop", btnButton.Text);
             Assert.False(objStartStop.ShowingInitialText);
             btnButton.SimulateClick();

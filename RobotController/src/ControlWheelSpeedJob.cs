@@ -8,7 +8,7 @@ namespace RobotController
     /// </summary>
     class ControlWheelSpeedJob : Job
     {
-        const string WHEEL_SPEED_PREIX = "Speed=";
+        const string WHEEL_SPEED_PREFIX = "Speed=";
 
         public override string Description
         {
@@ -45,7 +45,7 @@ namespace RobotController
         private string FormSpeedCommand(string strSpeed)
         {
             // Example: "Stop" becomes "Speed=Stop" followed by a newline.
-            return WHEEL_SPEED_PREIX + strSpeed + "\n";
+            return WHEEL_SPEED_PREFIX + strSpeed + "\n";
         }
     }
 }

@@ -23,7 +23,7 @@ namespace RobotController
       // Handlers are linked before any job is added, so an early completion is not missed.
       RunMultipleJobs objRun = new RunMultipleJobs();
       objRun.FailureEvent.LinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestFailure ) );
-      objRun.SucccessEvent.LinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
+      objRun.SuccessEvent.LinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
 
       int intJobDurationMilliseconds = intProgressDurationSeconds * 1000;
 
@@ -42,7 +42,7 @@ namespace RobotController
       ProgressBarManager.StopAutoProgress( AppBusNodes.ProgressBarBusNode );
       RunMultipleJobs objRun = (RunMultipleJobs)objArg;
       objRun.FailureEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestFailure ) );
-      objRun.SucccessEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
+      objRun.SuccessEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
 
       MothStates.EnterUntestedState();
     }
@@ -55,7 +55,7 @@ namespace RobotController
       ProgressBarManager.StopAutoProgress( AppBusNodes.ProgressBarBusNode );
       RunMultipleJobs objRun = (RunMultipleJobs)objArg;
       objRun.FailureEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestFailure ) );
-      objRun.SucccessEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
+      objRun.SuccessEvent.UnlinkHandler( new Signal.SignalEventHandler( this.HandleSelfTestSuccess ) );
 
       MothStates.EnterUnconfiguredState();
     }

@@ -15,9 +15,9 @@ namespace RobotController
         /// <summary>
         /// Passed straight to CmdResponse as its timeout.
         /// </summary>
-        public SelfTestWheelJob(int intTimeoutSecs)
+        public SelfTestWheelJob(int intTimeoutMilliseconds)
         {
-            mintTimeout = intTimeoutSecs;
+            mintTimeout = intTimeoutMilliseconds;
         }
 
         public override string Description

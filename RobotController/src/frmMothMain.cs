@@ -22,13 +22,13 @@ namespace RobotController
         {
             // Loading the form is the only path into initialization; every bus node, engine and
             // state is created from here.
-            EnterInitlializingState();
+            EnterInitializingState();
         }
         #region State management
         /// <summary>
         /// Form initialization state
         /// </summary>
-        private void EnterInitlializingState()
+        private void EnterInitializingState()
         {
             // Make sure we show the proper cursor
             Cursor = Cursors.Arrow;

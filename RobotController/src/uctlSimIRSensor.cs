@@ -20,7 +20,7 @@ namespace RobotController
         /// </summary>
         const int MAX_IR = 300;
         int mintYellowThreshold;
-        int mintOrangeThrehold;
+        int mintOrangeThreshold;
         int mintRedThreshold;
         int mintChannelNumber;
 
@@ -36,7 +36,7 @@ namespace RobotController
             // The thresholds rise from yellow to orange to red. Each later test below overrides
             // the colour chosen by the one before it.
             mintYellowThreshold = Convert.ToInt32(225);
-            mintOrangeThrehold = Convert.ToInt32(249);
+            mintOrangeThreshold = Convert.ToInt32(249);
             mintRedThreshold = Convert.ToInt32(270);
 
             LogicalBus.RegisterMessageHandler(typeof(NewIrvPosnMsg), OnNewIrvPosnMsg);
@@ -70,7 +70,7 @@ namespace RobotController
             // Color based on thresholds
             Color objColor = (intValue < mintYellowThreshold)
                 ? Color.White : Color.Yellow;
-            objColor = (intValue < mintOrangeThrehold)
+            objColor = (intValue < mintOrangeThreshold)
                 ? objColor : Color.Orange;
             objColor = (intValue < mintRedThreshold)
                 ? objColor : Color.Red;

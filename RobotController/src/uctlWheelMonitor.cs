@@ -54,11 +54,11 @@ namespace RobotController
     /// Must run after the control is placed on a form: it hooks ParentForm.FormClosed, so
     /// ParentForm must not be null here.
     /// </summary>
-    public void Prepare( string strWheelPostion, BusNode enmWheelNode )
+    public void Prepare( string strWheelPosition, BusNode enmWheelNode )
     {
       this.menmWheelNode = enmWheelNode;
 
-      this.gbxWheel.Text = strWheelPostion + " Wheel";
+      this.gbxWheel.Text = strWheelPosition + " Wheel";
 
       // Handlers are registered against this wheel's node, so each monitor only receives messages
       // for its own wheel.

@@ -3,7 +3,7 @@ using System.Threading;
 namespace WinAppInfrastructure {
     public abstract class ChildThread {
         public const int MIN_DELAY = 20;
-        public const int MAX_SHUTTDOWN_DELAY = 1000;
+        public const int MAX_SHUTDOWN_DELAY = 1000;
         private Thread mobjThread;
         private ProtectedFlag mbDie = new ProtectedFlag();
         private Delay mobjDelay = new Delay();

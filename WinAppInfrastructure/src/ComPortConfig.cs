@@ -46,7 +46,7 @@ namespace WinAppInfrastructure
         /// Default settings give 9600 baud, 8 data bits, no parity, one stop bit and no handshake.
         /// </summary>
         private int mintBaudRate = 9600;
-        private Parity mobParity = Parity.None;
+        private Parity mobjParity = Parity.None;
         private int mintDataBits = 8;
         private StopBits mobjStopBits = StopBits.One;
         /// <summary>
@@ -82,8 +82,8 @@ namespace WinAppInfrastructure
         }
         public Parity Parity
         {
-            set { mobParity = value; }
-            get { return mobParity; }
+            set { mobjParity = value; }
+            get { return mobjParity; }
         }
         public int DataBits
         {

@@ -68,7 +68,7 @@ namespace WinAppInfrastructure{
 		}//method-ProcessOutput
 
 		private void PollForNewLineTerminatedStrings() {
-			string strInput = mobjPort.ReadString(MAX_SHUTTDOWN_DELAY);
+			string strInput = mobjPort.ReadString(MAX_SHUTDOWN_DELAY);
 			if (strInput == "")
 				return;
 			// Every line ending style becomes "\n"; "\r\n" is replaced first so it is not counted

@@ -17,7 +17,7 @@ namespace WinAppInfrastructure
             {
                 // Setting the target also sets the shared bus node that routes delivery.
                 menmTarget = value;
-                memnBusNode = value;
+                menmBusNode = value;
                 // Whichever of TargetNode or SourceNode is set last decides the node used for
                 // routing and the from/to text.
                 mstrFromTo = " to " + LogicalBus.GetBusNodeDescription(value);
@@ -34,7 +34,7 @@ namespace WinAppInfrastructure
             {
                 menmSource = value;
                 // Shares the routing node with TargetNode, so a message routes by one node only.
-                memnBusNode = value;
+                menmBusNode = value;
                 mstrFromTo = " from " + LogicalBus.GetBusNodeDescription(value);
             }
             get { return menmSource; }
@@ -43,7 +43,7 @@ namespace WinAppInfrastructure
         /// <summary>
         /// Only one node reaches LogicalBus, whether it was set as the source or as the target.
         /// </summary>
-        internal BusNode SourceOrTarget { get { return memnBusNode; } }
+        internal BusNode SourceOrTarget { get { return menmBusNode; } }
 
         // return the derived object's type as a string
 
@@ -94,7 +94,7 @@ namespace WinAppInfrastructure
         /// BN_ANYNODE is the default, so a message with neither node set goes only to any-node
         /// handlers.
         /// </summary>
-        private BusNode memnBusNode = BusNode.BN_ANYNODE;
+        private BusNode menmBusNode = BusNode.BN_ANYNODE;
 
         private string mstrPayloadDesc = "";
         private string mstrFromTo = "";

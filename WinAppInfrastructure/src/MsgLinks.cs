@@ -8,16 +8,16 @@ namespace WinAppInfrastructure
 
 	public class MsgLinks
 	{
-		private Hashtable shtLinks = new Hashtable();
+		private Hashtable mhtLinks = new Hashtable();
 
 		internal void LinkHandler(LogicalMessage.MsgEventHandler objHandler, BusNode enmBusNode)
 		{
 			MsgEvent objMsgEvent;
-			lock (shtLinks)
+			lock (mhtLinks)
 			{
 				// One event per bus node, created on first use.
-				if (!shtLinks.Contains(enmBusNode)) shtLinks.Add(enmBusNode, new MsgEvent());
-				objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+				if (!mhtLinks.Contains(enmBusNode)) mhtLinks.Add(enmBusNode, new MsgEvent());
+				objMsgEvent = (MsgEvent)mhtLinks[enmBusNode];
 				objMsgEvent.LinkHandler(objHandler);
 			}
 		}
@@ -30,14 +30,14 @@ namespace WinAppInfrastructure
 		internal void UnlinkHandler(LogicalMessage.MsgEventHandler objHandler, BusNode enmBusNode)
 		{
 			MsgEvent objMsgEvent;
-			lock (shtLinks)
+			lock (mhtLinks)
 			{
 				// Without a node argument, only the any-node list is searched.
-				if (!shtLinks.Contains(enmBusNode)) return;
-				objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+				if (!mhtLinks.Contains(enmBusNode)) return;
+				objMsgEvent = (MsgEvent)mhtLinks[enmBusNode];
 				objMsgEvent.UnlinkHandler(objHandler);
 				// Empty entries are removed so RaiseEvent does not find stale events.
-				if (!objMsgEvent.HasLinks) shtLinks.Remove(enmBusNode);
+				if (!objMsgEvent.HasLinks) mhtLinks.Remove(enmBusNode);
 			}
 		}
 
@@ -45,16 +45,16 @@ namespace WinAppInfrastructure
 		{
 			// Handlers run while the table is locked, so a handler that links or unlinks on
 			// another thread blocks until delivery ends.
-			lock (shtLinks)
+			lock (mhtLinks)
 			{
 				// Any-node handlers always run first, then the node's own handlers.
-				MsgEvent objMsgEvent = (MsgEvent)shtLinks[BusNode.BN_ANYNODE];
+				MsgEvent objMsgEvent = (MsgEvent)mhtLinks[BusNode.BN_ANYNODE];
 				if (objMsgEvent != null) objMsgEvent.RaiseEvent(objMsg);
 				// The check keeps a message sent to any node from reaching the any-node handlers
 				// twice.
 				if (enmBusNode != BusNode.BN_ANYNODE)
 				{
-					objMsgEvent = (MsgEvent)shtLinks[enmBusNode];
+					objMsgEvent = (MsgEvent)mhtLinks[enmBusNode];
 					if (objMsgEvent != null) objMsgEvent.RaiseEvent(objMsg);
 				}
 			}

@@ -68,9 +68,9 @@ namespace WinAppInfrastructure
 
         private ProtectedFlag mobjNotSuccess = new ProtectedFlag(false);
 
-        public Signal SucccessEvent { get { return mobjSucccessEvent; } }
+        public Signal SuccessEvent { get { return mobjSuccessEvent; } }
         public Signal FailureEvent { get { return mobjFailureEvent; } }
-        private Signal mobjSucccessEvent = new Signal();
+        private Signal mobjSuccessEvent = new Signal();
         private Signal mobjFailureEvent = new Signal();
 
         // add a Job to the list of jobs and run it
@@ -95,7 +95,7 @@ namespace WinAppInfrastructure
         protected override void ProcessAllObjectsRemoved(Object objArg)
         {
             // Exactly one of the two events fires, with this list as the argument.
-            SucccessEvent.FireIfTrue(!mobjNotSuccess.Value, this);
+            SuccessEvent.FireIfTrue(!mobjNotSuccess.Value, this);
             FailureEvent.FireIfTrue(mobjNotSuccess.Value, this);
         }
     }

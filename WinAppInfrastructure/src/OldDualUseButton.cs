@@ -37,7 +37,7 @@ namespace WinAppInfrastructure
             mobjButton.Enabled = bEnable;
         }
 
-        public void SetAlterateChoice(bool bEnable)
+        public void SetAlternateChoice(bool bEnable)
         {
             // Same unhook-then-hook order as SetInitialChoice, leaving only the alternate handler
             // attached.
@@ -62,7 +62,7 @@ namespace WinAppInfrastructure
         private void InitialUse_Click(object sender, System.EventArgs e)
         {
             // The button disables itself on click to block repeated clicks; the owner re-enables
-            // it through SetInitialChoice or SetAlterateChoice.
+            // it through SetInitialChoice or SetAlternateChoice.
             mobjButton.Enabled = false;
             mobjInitialUseClick.Fire();
         }
