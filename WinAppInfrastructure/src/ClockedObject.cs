@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace WinAppInfrastructure
@@ -11,22 +10,7 @@ namespace WinAppInfrastructure
 
         private static Object sobjLock = new Object();
         private static Timer tmrSync;
-        private static ClockEventHandler sClockHandlers;
-
-        private static event ClockEventHandler sClockEvent
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                sClockHandlers += value;
-            }
-
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                sClockHandlers -= value;
-            }
-        }
+        private static event ClockEventHandler sClockEvent;
 
         // define the delegate that links an instance of this class
         // that handles control points
@@ -57,7 +41,7 @@ namespace WinAppInfrastructure
         public static void Clock(Object sender, EventArgs e)
         {
             // Calling Initialize twice adds a second timer and handlers run twice per period.
-            sClockHandlers();
+            sClockEvent();
         }
 
         private static void DummyHandleClockTick()
@@ -72,12 +56,12 @@ namespace WinAppInfrastructure
                 {
                     // Unlinking first prevents duplicate links; delegates on the same instance
                     // method compare equal.
-                    sClockHandlers -= objHandler;
-                    sClockHandlers += objHandler;
+                    sClockEvent -= objHandler;
+                    sClockEvent += objHandler;
                 }
                 else
                 {
-                    sClockHandlers -= objHandler;
+                    sClockEvent -= objHandler;
                 }
             }
         }

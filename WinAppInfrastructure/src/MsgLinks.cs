@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 
 namespace WinAppInfrastructure
 {
@@ -62,15 +61,7 @@ namespace WinAppInfrastructure
 
 		private class MsgEvent
 		{
-			private LogicalMessage.MsgEventHandler Event;
-			private event LogicalMessage.MsgEventHandler mobjEvent
-			{
-				[MethodImpl(MethodImplOptions.Synchronized)]
-				add { Event += value; }
-
-				[MethodImpl(MethodImplOptions.Synchronized)]
-				remove { Event -= value; }
-			}
+			private event LogicalMessage.MsgEventHandler mobjEvent;
 
 			internal void LinkHandler(LogicalMessage.MsgEventHandler objHandler)
 			{
@@ -78,8 +69,8 @@ namespace WinAppInfrastructure
 				{
 					// Removing first ensures the handler is attached only once, however often it
 					// is linked.
-					Event -= objHandler;
-					Event += objHandler;
+					mobjEvent -= objHandler;
+					mobjEvent += objHandler;
 				}
 			}
 
@@ -87,15 +78,15 @@ namespace WinAppInfrastructure
 			{
 				lock (this)
 				{
-					Event -= objHandler;
+					mobjEvent -= objHandler;
 				}
 			}
 
-			internal bool HasLinks { get { return Event != null; } }
+			internal bool HasLinks { get { return mobjEvent != null; } }
 
 			internal void RaiseEvent(LogicalMessage objMsg)
 			{
-				if (Event != null) Event(objMsg);
+				if (mobjEvent != null) mobjEvent(objMsg);
 			}
 		}
 	}

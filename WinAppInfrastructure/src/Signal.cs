@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace WinAppInfrastructure {
@@ -32,27 +31,18 @@ namespace WinAppInfrastructure {
         // concern; could use message to pass details instead
         // of objArg by tailoring to each class that uses
         // Signal.
-        private event SignalEventHandler SignalEvent {
-            // These accessors lock the instance, not mobjLock, which is the lock that LinkHandler
-            // and UnlinkHandler take.
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {d += value;}
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {d -= value;}
-        }
+        private event SignalEventHandler SignalEvent;
 
         // Microsoft defaults to use of lock members (Lock types?).
         // Having local lock object makes for greater flexibility.
         private object mobjLock = new object();
 
-        // Delegate list invoked when the signal fires
-        private SignalEventHandler d;
         // A null handler would throw anyway, so prime to avoid check
         private void Dummy(object objArg) {}
 
         /// <summary>
-        /// Dummy keeps d non-null, so Fire needs no null check; being private, Dummy cannot be
-        /// unlinked from outside.
+        /// Dummy keeps SignalEvent non-null, so Fire needs no null check; being private, Dummy
+        /// cannot be unlinked from outside.
         /// </summary>
         public Signal() {
             // Add dummy event so the delegate is never null
@@ -73,7 +63,7 @@ namespace WinAppInfrastructure {
         public void Fire(object objArg) {
             // Handlers run synchronously on the caller's thread in link order; an exception in one
             // skips the rest and propagates to the caller.
-            d(objArg);
+            SignalEvent(objArg);
         }
 
         // Fire event if test expression is true (avoiding if-then-fire in each client)
@@ -96,14 +86,14 @@ namespace WinAppInfrastructure {
         public void LinkHandler(SignalEventHandler objHandler) {
             lock(mobjLock) {
                 // Avoid duplicate hook events
-                d -= objHandler;d += objHandler;
+                SignalEvent -= objHandler;SignalEvent += objHandler;
             }
         }
 
         public void UnlinkHandler(SignalEventHandler objHandler) {
             lock(mobjLock) {
                 // Avoid "Remove" exception
-                d -= objHandler;
+                SignalEvent -= objHandler;
             }
         }
     }
