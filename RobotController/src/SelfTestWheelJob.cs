@@ -48,7 +48,6 @@ namespace RobotController
         {
             // The engine running this job must be a Wheel, or the cast throws.
             Wheel           objWheel = (Wheel)objCallingEngine;
-            BusNode         myNode = objWheel.MyBusNode;
 
             objWheel.UpdateJobStatus(Description, "Send self-test command");
 

@@ -35,9 +35,9 @@ namespace RobotController
             lblSensor.Text = strChannel;
             // The thresholds rise from yellow to orange to red. Each later test below overrides
             // the colour chosen by the one before it.
-            mintYellowThreshold = Convert.ToInt32(225);
-            mintOrangeThreshold = Convert.ToInt32(249);
-            mintRedThreshold = Convert.ToInt32(270);
+            mintYellowThreshold = 225;
+            mintOrangeThreshold = 249;
+            mintRedThreshold = 270;
 
             LogicalBus.RegisterMessageHandler(typeof(NewIrvPosnMsg), OnNewIrvPosnMsg);
             LogicalBus.RegisterMessageHandler(typeof(NoSimIRMsg), OnNoIrvMsg);
@@ -61,7 +61,7 @@ namespace RobotController
 
             // How far off center are we? - that diminishes the value of the IR light,
             // because we are less aligned with the IR guide track.
-            int intDiff = Math.Abs((int)(intPosition - intCenter));
+            int intDiff = Math.Abs(intPosition - intCenter);
             // The value is clamped at 0 once the difference exceeds 300.
             int intValue = Math.Max(MAX_IR - intDiff, 0);
 

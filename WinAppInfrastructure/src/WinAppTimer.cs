@@ -19,7 +19,7 @@ namespace WinAppInfrastructure
         {
             // The int is sign-extended, so after about 24.8 days of uptime the value is negative;
             // ElapsedTime takes differences in 32 bits, so they stay right across a wrap.
-            get { return (long)GetTickCount(); }
+            get { return GetTickCount(); }
         }
 
         private ProtectedLong mlngTimeStarted = new ProtectedLong(0);
@@ -48,7 +48,7 @@ namespace WinAppInfrastructure
         // return the time elapsed since the timer was started
         public long ElapsedTime
         {
-            get { return (IsStarted) ? (uint)(TimeNow - (long)mlngTimeStarted.Object) : 0; }
+            get { return (IsStarted) ? (uint)(TimeNow - mlngTimeStarted.Value) : 0; }
         }
 
         // predicate returning true if the time period started in StartTiming has expired

@@ -45,7 +45,7 @@ namespace RobotController.Simulation
     private void vsbIRV_Scroll( object sender, ScrollEventArgs e )
     {
       double dblNewTop = e.NewValue;
-      dblNewTop = (dblNewTop / (double)100) * this.Height;
+      dblNewTop = (dblNewTop / 100) * this.Height;
       this.pbxIRV.Top = (int)dblNewTop;
       this.pbxIRV.Image = RobotController.Properties.Resources.IRVRed;
       // Fires the vertical centre of the picture, not its top; with a height of 42 the fired value
@@ -60,7 +60,7 @@ namespace RobotController.Simulation
     private void pbxIRV_Click( object sender, System.EventArgs e )
     {
       double dblNewTop = vsbIRV.Value;
-      dblNewTop = (dblNewTop / (double)100) * this.Height;
+      dblNewTop = (dblNewTop / 100) * this.Height;
       this.pbxIRV.Top = (int)dblNewTop;
       this.pbxIRV.Image = RobotController.Properties.Resources.IRVRed;
       this.mobjNewScrollPosnEvent.Fire( this.pbxIRV.Top + this.pbxIRV.Height / 2 );
