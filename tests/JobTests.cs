@@ -12,8 +12,8 @@ using static MothControl.Tests.MothWindow;
 namespace MothControl.Tests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, through the program as it starts, then the error paths of
-    /// those jobs.
+    /// One test for each thing the program does, through the program as it starts, then the error
+    /// paths of those.
     /// </summary>
     public class JobTests
     {

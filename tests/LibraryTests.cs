@@ -10,7 +10,7 @@ using static MothControl.Tests.MothWindow;
 namespace MothControl.Tests
 {
     /// <summary>
-    /// Job 10: the library parts that no form of the program uses.
+    /// The library parts that no form of the program uses.
     /// </summary>
     public class LibraryTests
     {

@@ -37,7 +37,7 @@ namespace RobotController
             }
 
             // Make sure the wheel is stopped when the job ends
-            objWheelEngine.SendCommand(FormSpeedCommand("Stop"));
+            objWheelEngine.SendCommand(FormSpeedCommand(Wheel.WHEEL_CMD_STOP));
             objWheelEngine.UpdateJobStatus(Description, "Ending");
             return;
         }
